@@ -15,9 +15,12 @@ namespace Telerik.Windows.Persistence {
         public Stream Save(object obj) {
             var root = new XElement(obj.GetType().Name, new XAttribute("Version", VersionOf(obj)));
             foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(obj.GetType())) {
+                if (property.IsReadOnly || !property.Converter.CanConvertFrom(typeof(string))
+                    || !property.Converter.CanConvertTo(typeof(string))) {
+                    continue;
+                }
                 object value = property.GetValue(obj);
-                if (!property.IsReadOnly && value != null && property.Converter.CanConvertFrom(typeof(string))
-                    && property.Converter.CanConvertTo(typeof(string))) {
+                if (value != null) {
                     root.Add(new XElement(property.Name, property.Converter.ConvertToInvariantString(value)));
                 }
             }
