@@ -21,7 +21,7 @@ namespace WPFTest {
             }
         }
 
-        private void RadButton_Click(object sender, RoutedEventArgs e) {
+        private void SaveButton_Click(object sender, RoutedEventArgs e) {
             System.IO.Stream s = manager.Save(listBox);
 
             var saveDialog = new Microsoft.Win32.SaveFileDialog();
@@ -36,7 +36,7 @@ namespace WPFTest {
             }
         }
 
-        private void RadButton_Click_1(object sender, RoutedEventArgs e) {
+        private void LoadButton_Click(object sender, RoutedEventArgs e) {
             var openDialog = new Microsoft.Win32.OpenFileDialog();
             openDialog.Multiselect = false;
             openDialog.Filter = "test (.xml)|*.xml|All Files (*.*)|*.*";
